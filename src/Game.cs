@@ -198,10 +198,9 @@ public class Game : MonoBehaviour
         // This yields the smallest distance among non-eliminated pawns; it is matched back by
         // exact float equality, so ties arise only when distances are bitwise equal.
         winner=comparer.Find(x=>x==comparer.AsQueryable().Min());
-        // Eliminated pawns keep their _root from the round they were eliminated in, so an
-        // eliminated pawn whose stale _root equals this round's minimum is also listed as a
-        // winner.
-        winners=ppg.p.FindAll(x=>x._root==winner);
+        // Eliminated pawns keep their _root from the round they were eliminated in, so only
+        // active pawns are matched.
+        winners=ppg.p.FindAll(x=>x._root==winner&&!x._eliminated);
 
         if(winners.Count==1){
             a+="The Closest one is "+winners[0]._name;
@@ -423,14 +422,7 @@ public class Game : MonoBehaviour
             GameObject.Find("locknumber").GetComponent<Image>().color=ColorSpace.pppastellightgreen;
             GameObject.Find("locknumber").GetComponent<Button>().interactable=true;
         }
-        // Each click records the number in the history, so changing the choice before locking also
-        // disables the abandoned number in later rounds.
         ppg.p.Find(x=>x._pawnobject==_currentpawn)._number=pick;
-        if(ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas==null){
-            ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas=new List<uint>().Append(pick).ToList();
-        }else{
-            ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas.Add(pick);
-        }
     }
 
     public void _locknumber()
@@ -440,6 +432,9 @@ public class Game : MonoBehaviour
         if(!istimerrunning&&!ppg.p.Find(x=>x._pawnobject==_currentpawn)._haspicked){
             _selectnumber();
         }
+        istimerrunning=false;
+        // Only the locked number goes into the history; a number clicked and then changed stays free.
+        ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas.Add(ppg.p.Find(x=>x._pawnobject==_currentpawn)._number);
         ppg.p.Find(x=>x._pawnobject==_currentpawn)._haspicked=true;
         // Counts locked pawns this round; FixedUpdate compares it with the number of active pawns
         // to show the root button.

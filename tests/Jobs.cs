@@ -37,12 +37,16 @@ public class Jobs : IDisposable
 
     static void Pick(int pawn, int number) => Type($"click pawn{pawn}/icon", $"click box{number}", "click locknumber");
 
-    // Pawn i locks numbers[i], then the numbers, the sum and the root are revealed.
+    // Pawn i locks numbers[i] (none where it is negative), then the numbers, the sum and the root are
+    // revealed.
     static void Round(params int[] numbers)
     {
         for (int i = 0; i < numbers.Length; i++)
         {
-            Pick(i, numbers[i]);
+            if (numbers[i] >= 0)
+            {
+                Pick(i, numbers[i]);
+            }
         }
         Type("click rootbutton", "click numberrevealed", "click sumrevealed");
     }
@@ -189,5 +193,42 @@ public class Jobs : IDisposable
         Assert.Equal("scene StartScreen", Last);
         Assert.Null(GameObject.Find("init"));
         Assert.Equal("(Start screen&other menu)Routine", GameObject.Find("Audio Source").GetComponent<AudioSource>().clip.name);
+    }
+
+    [Fact]
+    public void EliminatedPawnIsNeverTheClosest()
+    {
+        Match(3, -1);
+        Round(0, 1, 3);
+        Assert.Equal("The Square Root of 4 is 2\npawn1 and pawn2 is the closest one \n so this round is a TIE", Text("rootrevealed/text"));
+        Type("click rootrevealed");
+        Assert.Equal("\nTIE", Text("winnerrevealed/text"));
+        Assert.Equal(new[] { "-1", "0", "0" }, new[] { 0, 1, 2 }.Select(i => Text($"pawnscore{i}/score")));
+        Assert.Equal(Color.red, Player.Find("pawnscore0/bgscore").GetComponent<Image>().color);
+        Assert.Equal(new Vector2(240, 5), Player.Find("pawn0/eliminated").transform.position);
+        Type("click nextroundbutton");
+        Assert.False(On("pawn0/icon"));
+        Round(-1, 6, 10);
+        Assert.Equal("The Square Root of 16 is 4\nThe Closest one is pawn1", Text("rootrevealed/text"));
+    }
+
+    [Fact]
+    public void LockingEndsThatPawnsTimer()
+    {
+        Match(2, -1);
+        Type("click pawn0/icon", "click box5", "click locknumber", "wait 31");
+        Assert.Equal(offscreen, At("rootbutton"));
+        Assert.True(On("pawn1/icon"));
+    }
+
+    [Fact]
+    public void OnlyTheLockedNumberIsBarredInLaterRounds()
+    {
+        Match(2, -2);
+        Type("click pawn0/icon", "click box5", "click box7", "click locknumber");
+        Round(-1, 20);
+        Type("click rootrevealed", "click nextroundbutton", "click pawn0/icon");
+        Assert.True(On("box5"));
+        Assert.False(On("box7"));
     }
 }
