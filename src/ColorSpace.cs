@@ -11,7 +11,7 @@ public static class ColorSpace{
     public static Color pppastellightgreen = new Color(0.49411765f, 0.6431373f, 0.5019608f);
     public static Color pppastelred = new Color(0.8627451f, 0.4392157f, 0.5137255f);
     public static Color pppasteldarkblue = new Color(0.4392157f, 0.53333336f, 0.8627451f);
-    public static Color pppastelblue = new Color(0.4392157f, 0.8352941f, 0.047058824f);
+    public static Color pppastelblue = new Color(0.4392157f, 0.8352941f, 0.8627451f);
     public static Color pplightgrey = new Color(0.5647059f, 0.5647059f, 0.5647059f);
 
     /// <summary>

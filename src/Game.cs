@@ -269,8 +269,8 @@ public class Game : MonoBehaviour
             // it no longer opens the number board.
             ppg.p.Find(x=>!x._eliminated)._pawnobject.GetComponent<RectTransform>().localPosition=new Vector2(0,0);
             ppg.p.Find(x=>!x._eliminated)._pawnobject.GetComponent<RectTransform>().localScale=new Vector2(4,4);
-            ppg.p.Find(x=>!x._eliminated)._pawnobject.GetComponent<Button>().interactable=true;
-            ppg.p.Find(x=>!x._eliminated)._pawnobject.GetComponent<Button>().onClick.RemoveAllListeners();
+            ppg.p.Find(x=>!x._eliminated)._pawnobject.transform.Find("icon").GetComponent<Button>().interactable=true;
+            ppg.p.Find(x=>!x._eliminated)._pawnobject.transform.Find("icon").GetComponent<Button>().onClick.RemoveAllListeners();
             foreach(pawn p in ppg.p){
                 if(p._eliminated){
                     p._pawnobject.transform.position=new Vector2(5000,5000);
@@ -413,10 +413,11 @@ public class Game : MonoBehaviour
         GameObject current=UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject;
         uint pick=0;
         // With the timer stopped this runs as the timeout fallback and picks from 0 to 99, because
-        // the upper bound of Next is exclusive.
+        // the upper bound of Next is exclusive, leaving out the numbers this pawn has already locked.
         if(!istimerrunning){
             System.Random lol=new System.Random();
-            pick=System.Convert.ToUInt16(lol.Next(0,100));
+            List<int> free=Enumerable.Range(0,100).Where(n=>!ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas.Contains((uint)n)).ToList();
+            pick=System.Convert.ToUInt16(free.Count>0?free[lol.Next(0,free.Count)]:lol.Next(0,100));
         }else{
             pick=ppnum.Find(x=>x._me==current).number;
             GameObject.Find("locknumber").GetComponent<Image>().color=ColorSpace.pppastellightgreen;

@@ -183,6 +183,7 @@ public class Jobs : IDisposable
         Assert.NotEqual(offscreen, At("nextgame"));
         Assert.Equal(new Vector2(0, 0), At("pawn0"));
         Assert.Equal(new Vector2(4, 4), Player.Find("pawn0").transform.localScale);
+        Assert.True(On("pawn0/icon"));
         Assert.Equal(offscreen, Player.Find("pawn1").transform.position);
         Type("click nextgame");
         Assert.Equal("scene PreGame", Last);

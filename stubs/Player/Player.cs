@@ -200,7 +200,6 @@ public static class Player
             Make("score", score, 60, 0, "0");
             Make("bgscore", score).AddComponent<Image>();
             GameObject pawn = Make("pawn0", Make("gameboard"));
-            pawn.AddComponent<Button>();
             Make("pawnname", pawn, 0, -60, "");
             GameObject icon = Make("icon", pawn, 0, 0, null, game._shownumberboard);
             icon.AddComponent<Image>();
