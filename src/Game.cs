@@ -416,8 +416,8 @@ public class Game : MonoBehaviour
         // the upper bound of Next is exclusive, leaving out the numbers this pawn has already locked.
         if(!istimerrunning){
             System.Random lol=new System.Random();
-            List<int> free=Enumerable.Range(0,100).Where(n=>!ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas.Contains((uint)n)).ToList();
-            pick=System.Convert.ToUInt16(free.Count>0?free[lol.Next(0,free.Count)]:lol.Next(0,100));
+            List<uint> free=Enumerable.Range(0,100).Select(n=>(uint)n).Except(ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas).ToList();
+            pick=free.Count>0?free[lol.Next(0,free.Count)]:System.Convert.ToUInt16(lol.Next(0,100));
         }else{
             pick=ppnum.Find(x=>x._me==current).number;
             GameObject.Find("locknumber").GetComponent<Image>().color=ColorSpace.pppastellightgreen;
