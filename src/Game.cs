@@ -56,9 +56,9 @@ public class Game : MonoBehaviour
                 timer -= Time.deltaTime;
                 // Adding one before dividing makes the minute field read 1 until the timer falls
                 // below 59 seconds, so a 30 second timer starts showing 00:29 onward.
-                float minutess = Mathf.FloorToInt((timer + 1) / 60);  
+                float minutes = Mathf.FloorToInt((timer + 1) / 60);  
                 float secs = Mathf.FloorToInt(timer % 60); 
-                GameObject.Find("timer").GetComponent<Text>().text = string.Format("{00:00}:{01:00}", minutess, secs);
+                GameObject.Find("timer").GetComponent<Text>().text = string.Format("{00:00}:{01:00}", minutes, secs);
             }
             else
             {
@@ -72,12 +72,12 @@ public class Game : MonoBehaviour
         // Once every active pawn has locked a number the direction text is swapped for the root
         // button; the reveal flag stops this from overriding the layout during the reveal
         // sequence.
-        if(pawnroundset>=ppg.pawns-ppg.eliminiateds&&!reveal)
+        if(pawnroundset>=ppg.pawns-ppg.eliminateds&&!reveal)
         {
             GameObject.Find("direction").GetComponent<RectTransform>().localPosition=new Vector2(5000,5000);
             GameObject.Find("rootbutton").GetComponent<RectTransform>().localPosition=_rootbuttonp;
         }
-        else if(pawnroundset<ppg.pawns-ppg.eliminiateds&&!reveal)
+        else if(pawnroundset<ppg.pawns-ppg.eliminateds&&!reveal)
         {
             GameObject.Find("direction").GetComponent<RectTransform>().localPosition=_directionp;
             GameObject.Find("rootbutton").GetComponent<RectTransform>().localPosition=new Vector2(5000,5000);
@@ -249,7 +249,7 @@ public class Game : MonoBehaviour
             // A pawn is eliminated once its score reaches or drops below the limit; the limit is
             // compared directly, so it must be at or below the starting score.
             if(p._score<=ppg.limits&&!p._eliminated){
-                ppg.eliminiateds+=1;
+                ppg.eliminateds+=1;
                 p._eliminated=true;
                 p._pawnobject.transform.Find("eliminated").position=new Vector2(p._pawnobject.GetComponent<RectTransform>().position.x,p._pawnobject.GetComponent<RectTransform>().position.y+5);
                 p._scoreboard.transform.Find("bgscore").GetComponent<Image>().color=Color.red;
@@ -261,7 +261,7 @@ public class Game : MonoBehaviour
 
         // The game ends when at most one pawn remains; if the last round eliminates everyone, the
         // Find below returns null and the dereference throws.
-        if(ppg.eliminiateds>=ppg.pawns-1){
+        if(ppg.eliminateds>=ppg.pawns-1){
             GameObject.Find("boardbase").GetComponent<Image>().color=ColorSpace.ppblacktransparent;
             GameObject.Find("ultimatewinner").GetComponent<RectTransform>().localPosition=_ultimatewinnerp;
             GameObject.Find("nextgame").GetComponent<RectTransform>().localPosition=_nextgamep;
@@ -299,11 +299,11 @@ public class Game : MonoBehaviour
         ppg.limits=_initobjectsqrt.scorelimit;
         ppg.p=new List<pawn>();
         Transform scorebox=GameObject.Find("scorebox").transform;
-        System.Random lol=new System.Random();
+        System.Random random=new System.Random();
         List<int> rnd= new List<int>();
         // Draws distinct indices from 0 to 4, so more than five pawns would loop forever.
         while(rnd.Count<ppg.pawns){
-            int picked=System.Convert.ToUInt16(lol.Next(0,5));
+            int picked=System.Convert.ToUInt16(random.Next(0,5));
             if(!rnd.Exists(x=>x==picked)){
                 rnd.Add(picked);
             }
@@ -415,9 +415,9 @@ public class Game : MonoBehaviour
         // With the timer stopped this runs as the timeout fallback and picks from 0 to 99, because
         // the upper bound of Next is exclusive, leaving out the numbers this pawn has already locked.
         if(!istimerrunning){
-            System.Random lol=new System.Random();
+            System.Random random=new System.Random();
             List<uint> free=Enumerable.Range(0,100).Select(n=>(uint)n).Except(ppg.p.Find(x=>x._pawnobject==_currentpawn)._numberhas).ToList();
-            pick=free.Count>0?free[lol.Next(0,free.Count)]:System.Convert.ToUInt16(lol.Next(0,100));
+            pick=free.Count>0?free[random.Next(0,free.Count)]:System.Convert.ToUInt16(random.Next(0,100));
         }else{
             pick=ppnum.Find(x=>x._me==current).number;
             GameObject.Find("locknumber").GetComponent<Image>().color=ColorSpace.pppastellightgreen;

@@ -7,6 +7,6 @@ using UnityEngine;
 public class pawnbox {
     public uint pawns {get;set;}
     public int limits {get;set;}
-    public int eliminiateds {get;set;}
+    public int eliminateds {get;set;}
     public List<pawn> p {get;set;}
 }
