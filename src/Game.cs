@@ -303,7 +303,7 @@ public class Game : MonoBehaviour
         List<int> rnd= new List<int>();
         // Draws distinct indices from 0 to 4, so more than five pawns would loop forever.
         while(rnd.Count<ppg.pawns){
-            int picked=System.Convert.ToUInt16(random.Next(0,5));
+            int picked=random.Next(0,5);
             if(!rnd.Exists(x=>x==picked)){
                 rnd.Add(picked);
             }
@@ -332,7 +332,7 @@ public class Game : MonoBehaviour
 
         // Integer division happens before conversion, so 360/7 gives 51 and the circle leaves a
         // gap; spacing is exact only for counts that divide 360.
-        float angle=Convert.ToSingle(360/ppg.pawns);
+        float angle=360/ppg.pawns;
         float initangle=0;
         foreach(pawn p in ppg.p){
             // Pawns sit on a circle of radius 240 starting at angle 0, the right side of the
