@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Each test starts a fresh player, types the commands of one job of ../shared/JOBS.md as a user
+// Each test starts a fresh player, types the commands of one job the game offers as a user
 // would, and reads the objects back. The engine's state is global, so the tests stand in one class,
 // which xunit runs one test at a time.
 public class Jobs : IDisposable
@@ -52,7 +52,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J1_SplashGivesWayToStartScreenAfterThreeSeconds()
+    public void SplashGivesWayToStartScreenAfterThreeSeconds()
     {
         Type("wait 2.9");
         Assert.Equal("scene Splash", Last);
@@ -64,7 +64,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J2_StartScreenMenu()
+    public void StartScreenMenu()
     {
         Type("wait 3", "click rules", "click back", "click about", "click back", "click exit");
         Assert.EndsWith("scene Rule\nscene StartScreen\nscene About\nscene StartScreen\nquit\n", output.ToString());
@@ -72,7 +72,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J3_PreGameBackDropsInitAndPlayKeepsTheSettings()
+    public void PreGameBackDropsInitAndPlayKeepsTheSettings()
     {
         Type("wait 3", "click play", "click back");
         Assert.Equal("scene StartScreen", Last);
@@ -89,7 +89,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J4_MatchSetUp()
+    public void MatchSetUp()
     {
         Match(3, -2);
         Assert.Equal("Round 1", Text("roundtext"));
@@ -106,7 +106,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J5_PickingANumber()
+    public void PickingANumber()
     {
         Match(2, -1);
         Type("click pawn0/icon");
@@ -127,7 +127,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J6_TimeOutLocksARandomNumber()
+    public void TimeOutLocksARandomNumber()
     {
         Match(2, -1);
         Type("click pawn1/icon", "wait 29");
@@ -141,7 +141,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J7_RevealShowsNumbersSumRootAndTheClosest()
+    public void RevealShowsNumbersSumRootAndTheClosest()
     {
         Match(3, -2);
         Pick(0, 10);
@@ -157,7 +157,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J8_ScoringAndNextRound()
+    public void ScoringAndNextRound()
     {
         Match(3, -2);
         Round(10, 20, 30);
@@ -173,7 +173,7 @@ public class Jobs : IDisposable
     }
 
     [Fact]
-    public void J9_LastPawnLeftEndsTheMatch()
+    public void LastPawnLeftEndsTheMatch()
     {
         Match(2, -1);
         GameObject init = GameObject.Find("init");
